@@ -547,16 +547,16 @@ namespace ModemTools
             Char[] ansData = new Char[MaxAnsLen];
             Int32 ansLen = 0;
             DelayFl = false; //Задержку до ответа не нужно
-            if (ops.Operations[(Byte)ModemOpsIndex.DELNET].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.DEL_NET].ExecuteFl)
                 SendAtCommand(CmdDelnet, DeviceAns.OK, ref ansData, ref ansLen);
 
-            if (ops.Operations[(Byte)ModemOpsIndex.MTNET].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.START_NET].ExecuteFl)
                 SendAtCommand(CmdMtnet, DeviceAns.OK, ref ansData, ref ansLen);
 
-            if (ops.Operations[(Byte)ModemOpsIndex.STOPMT].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.STOP_NET].ExecuteFl)
                 SendAtCommand(CmdStopmt, DeviceAns.OK, ref ansData, ref ansLen);
 
-            if (ops.Operations[(Byte)ModemOpsIndex.RD_NET_STATUS].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.NET_STATUS].ExecuteFl)
             {
                 // The status text is looked for in the answer, and its index in ModemNetStatusAns
                 // becomes Val.
@@ -565,33 +565,33 @@ namespace ModemTools
                 if (ansInd == (Byte)ModemNetStatus.N)
                     Main.ThrowErr("Некорректный ответ устройства");
 
-                ops.Operations[(Byte)ModemOpsIndex.RD_NET_STATUS].Val = ansInd;
+                ops.Operations[(Byte)ModemOpsIndex.NET_STATUS].Val = ansInd;
             }
 
-            if (ops.Operations[(Byte)ModemOpsIndex.DATARATE].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.DATA_RATE].ExecuteFl)
             {
                 // Val indexes DataRates, so it must be below DataRatesN. The same rule holds for
                 // the serial rate and IO delay tables below.
-                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.DATARATE].Val < DataRatesN);
-                SendAtParCommand(CmdWrDataRate, DeviceAns.OK, DataRates[ops.Operations[(Byte)ModemOpsIndex.DATARATE].Val], ref ansData, ref ansLen);
+                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.DATA_RATE].Val < DataRatesN);
+                SendAtParCommand(CmdWrDataRate, DeviceAns.OK, DataRates[ops.Operations[(Byte)ModemOpsIndex.DATA_RATE].Val], ref ansData, ref ansLen);
             }
 
-            if (ops.Operations[(Byte)ModemOpsIndex.SERIALRATE].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.SERIAL_RATE].ExecuteFl)
             {
-                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.SERIALRATE].Val < SerialRatesN);
-                SendAtParCommand(CmdWrSerialRate, DeviceAns.OK, SerialRates[ops.Operations[(Byte)ModemOpsIndex.SERIALRATE].Val], ref ansData, ref ansLen);
+                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.SERIAL_RATE].Val < SerialRatesN);
+                SendAtParCommand(CmdWrSerialRate, DeviceAns.OK, SerialRates[ops.Operations[(Byte)ModemOpsIndex.SERIAL_RATE].Val], ref ansData, ref ansLen);
             }
 
-            if (ops.Operations[(Byte)ModemOpsIndex.IOdelay].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.IO_DELAY].ExecuteFl)
             {
-                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.IOdelay].Val < IOdelaysN);
-                SendAtParCommand(CmdWrIOdelay, DeviceAns.OK, IOdelays[ops.Operations[(Byte)ModemOpsIndex.IOdelay].Val], ref ansData, ref ansLen);
+                VisLib.Assert(ops.Operations[(Byte)ModemOpsIndex.IO_DELAY].Val < IOdelaysN);
+                SendAtParCommand(CmdWrIOdelay, DeviceAns.OK, IOdelays[ops.Operations[(Byte)ModemOpsIndex.IO_DELAY].Val], ref ansData, ref ansLen);
             }
 
             ExecuteReadWriteOp(ref ops, ModemOpsIndex.FREQ, CmdRdFreq, CmdWrFreq, ref ansData, ref ansLen);
             ExecuteReadWriteOp(ref ops, ModemOpsIndex.NET_ID, CmdRdNetId, CmdWrNetId, ref ansData, ref ansLen);
 
-            if (ops.Operations[(Byte)ModemOpsIndex.READ_NODES].ExecuteFl)
+            if (ops.Operations[(Byte)ModemOpsIndex.READ_NET].ExecuteFl)
                 ReadNetNodes(ref ops);
 
             if (ops.Operations[(Byte)ModemOpsIndex.TEST].ExecuteFl)
@@ -625,7 +625,7 @@ namespace ModemTools
 
             // The first batch request starts from id "0".
             LastReadNodeId = "0";                  
-            MaxNodesRequest = ops.Operations[(Byte)ModemOpsIndex.READ_NODES].Val;
+            MaxNodesRequest = ops.Operations[(Byte)ModemOpsIndex.READ_NET].Val;
             
             while (true) //Будем делать отдельные запросы, пока не получим Done_All
             {
@@ -821,7 +821,7 @@ namespace ModemTools
         {
             Byte OpsToExecuteN = 0;
 
-            for (Byte OperationInd = 0; OperationInd < ModemOperations.OperationsN; OperationInd++)
+            for (Byte OperationInd = 0; OperationInd < (Byte)ModemOpsIndex.N; OperationInd++)
             {
                 if (ops.Operations[OperationInd].ExecuteFl == true)
                     OpsToExecuteN++;

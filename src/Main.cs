@@ -62,7 +62,7 @@ namespace ModemTools
             if (ex.Source == StopException)
             {
                 //если пользователь прервал выполнение операции
-                fMain.EnableVisual(fMain.EXECUTION_RES.STOP);
+                fMain.EnableVisual(fMain.EXECUTION_RES.STOP, MainEndStr);
                 return;
             }
             if (ex.Source == "_ASSERT_")
@@ -79,7 +79,7 @@ namespace ModemTools
 
         public static void ApplCallBack()
         {
-            fMain.EnableVisual(fMain.EXECUTION_RES.SUCCESS);
+            fMain.EnableVisual(fMain.EXECUTION_RES.SUCCESS, MainEndStr);
         } // ApplCallBack
     }
 

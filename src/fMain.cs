@@ -9,7 +9,7 @@ using DraraRia;
 namespace ModemTools
 {
     /// <summary>
-    /// One entry per ModemPar.Num value. Reset walks up to NUM_N, so Operations must have at least
+    /// One entry per ModemOpsIndex value. Reset walks up to N, so Operations must have at least
     /// that many entries.
     /// </summary>
     public struct ModemOperations
@@ -25,7 +25,7 @@ namespace ModemTools
 
         public void Reset()
         {
-            for (byte i = 0; i < (byte)ModemPar.Num.NUM_N; i++)
+            for (byte i = 0; i < (byte)ModemOpsIndex.N; i++)
             {
                 Operations[i].ExecuteFl = false;
             }
@@ -89,7 +89,7 @@ namespace ModemTools
         public static All_Settings Settings;
 
         public SerialPort SerialPortModem = new SerialPort();
-        public static ModemOperations ModemOps = new ModemOperations((byte)ModemPar.Num.NUM_N);
+        public static ModemOperations ModemOps = new ModemOperations((byte)ModemOpsIndex.N);
 
 		private ucModem UCmodem = new ucModem();
 		private ucModule UCmodule = new ucModule();

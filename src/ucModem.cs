@@ -156,7 +156,7 @@ namespace ModemTools
 			// before ExecuteModemCmd. Keep that order.
 			fMain.ModemOps.Reset();
 			//
-			fMain.ModemOps.Operations[(int)ModemOpsIndex.ERASE_NET].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.DEL_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 //**********************************************************************************************
@@ -166,7 +166,7 @@ namespace ModemTools
 		{
 			fMain.ModemOps.Reset();
 			//
-			fMain.ModemOps.Operations[(int)ModemOpsIndex.STOP_SEARCH].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.STOP_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 //**********************************************************************************************
@@ -176,7 +176,7 @@ namespace ModemTools
 		{
 			fMain.ModemOps.Reset();
 			//
-			fMain.ModemOps.Operations[(int)ModemOpsIndex.START_SEARCH].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.START_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 //**********************************************************************************************

@@ -55,27 +55,27 @@ namespace ModemTools
         
         private void TB_NetId_TextChanged(object sender, EventArgs e)
         {
-            ModemTools.DraraRia.VisLib.TB_ControlMaxVal(sender, (uint)ucModem.NetIdMaxVal);
+            DraraRia.VisLib.TB_ControlMaxVal(sender, (uint)ucModem.NetIdMaxVal);
         }
 
         private void TB_NetId_KeyPress(object sender, KeyPressEventArgs e)
         {
-           ModemTools.DraraRia.VisLib.TB_OnlyNum(sender, e);
+           DraraRia.VisLib.TB_OnlyNum(sender, e);
         }
 
         private void TB_Freq_TextChanged(object sender, EventArgs e)
         {
-            ModemTools.DraraRia.VisLib.TB_ControlMaxVal(sender, ucModem.FreqMaxVal);
+            DraraRia.VisLib.TB_ControlMaxVal(sender, ucModem.FreqMaxVal);
         }
 
         private void TB_Freq_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ModemTools.DraraRia.VisLib.TB_OnlyNum(sender, e);
+            DraraRia.VisLib.TB_OnlyNum(sender, e);
         }
 
         private void TB_Addr_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ModemTools.DraraRia.VisLib.TB_OnlyHex(sender, e);
+            DraraRia.VisLib.TB_OnlyHex(sender, e);
         }
 
         private void tStripB_ModuleRead_Click(object sender, EventArgs e)
