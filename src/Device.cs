@@ -194,8 +194,10 @@ namespace ModemTools
                 try
                 {
                     // Appends to whatever is already buffered and never asks for more than the
-                    // room left in the MaxAnsLen array.
-                    ansLen += fMain.rfMain.SerialPortModem.Read(ansData, ansLen, MaxAnsLen - ansLen);
+                    // room left in the MaxAnsLen array. Mono's Read(char[]) returns only once all
+                    // the chars asked for have come, so it asks for those already waiting, or for
+                    // one to wait the read timeout for.
+                    ansLen += fMain.rfMain.SerialPortModem.Read(ansData, ansLen, Math.Min(MaxAnsLen - ansLen, Math.Max(1, fMain.rfMain.SerialPortModem.BytesToRead)));
                 }
                 catch (TimeoutException)
                 {
