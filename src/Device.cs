@@ -695,9 +695,7 @@ namespace ModemTools
                 SendAtCommand(readCommand, DeviceAns.OK_PAR, ref ansData, ref ansLen);
                 if (ArrayChekOnlyNum(ansData, ansLen) == false)
                     Main.ThrowErr("Некорректный ответ устройства");
-                // The whole array is copied, so the zero chars left after ansLen are part of the
-                // string.
-                ops.Operations[(Byte)opsIndex].StrVal = new String(ansData); //Возвращаем string
+                ops.Operations[(Byte)opsIndex].StrVal = new String(ansData, 0, ansLen); //Возвращаем string
             }
             else if (ops.Operations[(Byte)opsIndex].OperType == OPER_TYPE.WRITE)
             {

@@ -348,6 +348,8 @@ namespace ModemTools
 //**********************************************************************************************
 		void B_Write_Click( object sender, EventArgs e )
 		{
+			fMain.ModemOps.Reset();
+			//
 			if ( !WritePar( ChB_Freq, ref TB_Freq, ModemOpsIndex.FREQ ) ) 
 				return;
 			if ( !WritePar( ChB_NetId, ref TB_NetId, ModemOpsIndex.NET_ID ) ) 
