@@ -95,7 +95,7 @@ namespace ModemTools
             sp.PortName += set.m_COMNumber.ToString();
             sp.BaudRate = (int)set.m_BaudRate;
             sp.DataBits = ((int)set.m_ByteSize);
-            sp.DiscardNull = false;
+            // DiscardNull stays at its default, false: Mono does not implement its setter.
             sp.DtrEnable = true;
 
             //parity check

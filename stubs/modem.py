@@ -3,7 +3,7 @@
 # It makes a pseudo-terminal, links it as COM<n> in the working directory (COM1 unless named as
 # the first argument) and answers the commands that Device.cs sends, each line ending in "\r\n".
 # Its node table is nodes.txt beside it. Each command taken is printed on stdout.
-import os, pty, select, signal, sys, termios, time, tty
+import os, pty, select, signal, sys, time, tty
 
 SILENT_WAIT = 3                 # seconds a silent node keeps the modem waiting before "NO ANS"
 MODULE_ADDR = "0000000000A1"    # the WMRNET module's address
@@ -66,6 +66,7 @@ def main():
     if os.path.lexists(link):
         os.remove(link)
     os.symlink(os.ttyname(slave), link)
+    os.close(slave)  # the program opens the line; while it has it closed, reads fail
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
     send = lambda lines: os.write(master, "".join(l + "\r\n" for l in lines).encode("ascii"))
     buf, late, late_at = b"", None, 0
@@ -77,11 +78,15 @@ def main():
                 send(late)
                 late = None
                 continue
-            buf += os.read(master, 4096)
+            try:
+                buf += os.read(master, 4096)
+            except OSError:
+                # The program has closed the port: what was still to come is lost, as on a line.
+                buf, late = b"", None
+                time.sleep(0.05)
+                continue
             while b"\r\n" in buf:
                 line, buf = buf.split(b"\r\n", 1)
-                # A new command drops what the program left unread and what was still to come.
-                termios.tcflush(slave, termios.TCIFLUSH)
                 words = line.decode("ascii", "replace").split()
                 print(" ".join(words), flush=True)
                 now, late = answer(words[0] if words else "", words[1:])

@@ -86,7 +86,14 @@ namespace ModemTools.Tests
 
         public T Find<T>(string name) where T : Control
         {
-            return Do(() => (T)Main.Controls.Find(name, true).First());
+            // The pages share some names: the one that is shown comes first.
+            return Do(() => (T)Main.Controls.Find(name, true).OrderByDescending(c => c.Visible).First());
+        }
+
+        /// <summary>Selects a page in the tree by its text.</summary>
+        public void Page(string text)
+        {
+            Do(() => { var tree = Find<TreeView>("TrV_Main"); tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == text); });
         }
 
         public string Text(string name) { return Do(() => Find<Control>(name).Text); }
