@@ -141,6 +141,21 @@ namespace ModemTools
 			UCmodem.Dock = DockStyle.Fill;
 			UCmodemNet.Parent = P_Show;
 			UCmodemNet.Dock = DockStyle.Fill;
+			UCmodule.Parent = P_Show;
+			UCmodule.Dock = DockStyle.Fill;
+
+			// The device toolbar comes from usBuf and stands above the pages.
+			ToolStrip tStrip_Device = (ToolStrip)new usBuf().Controls["tStrip_Device"];
+			tStrip_Device.Parent = P_Show;
+			tStrip_Device.SendToBack();
+			tStrip_Device.Items["toolStripLabel1"].Text = CstrDevice;
+			tStrip_Device.Items["tStripB_ComSettings"].Text = CstrComSettings;
+			tStrip_Device.Items["tStripB_ComSettings"].ToolTipText = CstrComSettings;
+			tStrip_Device.Items["tStripB_ComSettings"].Click += tStripB_ComSettings_Click;
+			ToolStripComboBox tStripCB_Device = (ToolStripComboBox)tStrip_Device.Items["tStripCB_Device"];
+			tStripCB_Device.Items.AddRange(DeviceType);
+			tStripCB_Device.TextChanged += tStripCB_Device_TextChanged;
+			tStripCB_Device.SelectedIndex = (int)DEVICE_TYPE.DEVICE_TYPE_MODEM;
 
             L_ExecStatus.Text = CstrExecutionDef;
             // Called after the label text changes, since the label's width follows its text.
@@ -236,7 +251,9 @@ namespace ModemTools
 
         private void tStripCB_Device_TextChanged(object sender, EventArgs e)
         {
-
+			// The module's page stands in front of the modem's pages while the module is chosen.
+			UCmodule.Visible = ((ToolStripComboBox)sender).Text == DeviceType[(int)DEVICE_TYPE.DEVICE_TYPE_MODULE];
+			UCmodule.BringToFront();
         }
 
         private void tStripB_ComSettings_Click(object sender, EventArgs e)

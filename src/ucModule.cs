@@ -80,6 +80,8 @@ namespace ModemTools
 
         private void tStripB_ModuleRead_Click(object sender, EventArgs e)
         {
+            // No modem operation is shown again when the read ends.
+            fMain.ModemOps.Reset();
             // Fields are cleared first so that, if the read does not fill them, no values from an
             // earlier read remain.
             this.TB_Addr.Text = ucModule.Cstr;

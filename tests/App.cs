@@ -107,28 +107,31 @@ namespace ModemTools.Tests
             Do(() => { });
         }
 
-        public void Click(string name) { Click(Find<Control>(name)); }
-
-        public void Click(ToolStripItem item)
+        /// <summary>Clicks the control, or the tool strip item, of that name.</summary>
+        public void Click(string name)
         {
-            ui.BeginInvoke((Action)(() => item.PerformClick()));
-            Do(() => { });
+            Control c = Do(() => Main.Controls.Find(name, true).FirstOrDefault());
+            if (c != null)
+                Click(Find<Control>(name));
+            else
+            {
+                ToolStripItem item = Tool(name);
+                ui.BeginInvoke((Action)(() => item.PerformClick()));
+                Do(() => { });
+            }
         }
 
-        /// <summary>The item of a tool strip or menu of the main window, by its text.</summary>
-        public ToolStripItem Item(params string[] path)
+        /// <summary>The item of a tool strip or menu of the main window, by its name.</summary>
+        public ToolStripItem Tool(string name)
         {
-            return Do(() =>
-            {
-                ToolStripItem[] items = Main.Controls.Find("menuStrip_Main", true).Cast<ToolStrip>().SelectMany(m => m.Items.Cast<ToolStripItem>()).ToArray();
-                ToolStripItem found = null;
-                foreach (string text in path)
-                {
-                    found = items.First(i => i.Text == text);
-                    items = found is ToolStripDropDownItem ? ((ToolStripDropDownItem)found).DropDownItems.Cast<ToolStripItem>().ToArray() : new ToolStripItem[0];
-                }
-                return found;
-            });
+            return Do(() => All(Main).OfType<ToolStrip>().SelectMany(s => Items(s.Items)).First(i => i.Name == name));
+        }
+
+        static IEnumerable<Control> All(Control c) { return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All)); }
+
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
         }
 
         /// <summary>Runs a command button and waits for the operation to end; returns the status line.</summary>
