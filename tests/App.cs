@@ -142,6 +142,14 @@ namespace ModemTools.Tests
             return Text("L_ExecStatus");
         }
 
+        /// <summary>Waits for the dialog of that type to open.</summary>
+        public static T Dialog<T>() where T : Form
+        {
+            T dialog = null;
+            Until(() => (dialog = Do(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null);
+            return dialog;
+        }
+
         /// <summary>Waits for the message box, closes it and returns its text.</summary>
         public string Box()
         {
