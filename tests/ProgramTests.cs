@@ -10,9 +10,9 @@ namespace ModemTools.Tests
     /// <summary>The COM port dialog, About, Exit and the settings kept between starts.</summary>
     public class ProgramTests
     {
-        static fCom ComDialog(App app, int port, int rate, int bits, int parity, int stop)
+        static fCom ComDialog(App app, string opener, int port, int rate, int bits, int parity, int stop)
         {
-            app.Click("toolStripMenuItem_ComSettings");
+            app.Click(opener);
             fCom dialog = App.Dialog<fCom>();
             App.Do(() =>
             {
@@ -29,7 +29,7 @@ namespace ModemTools.Tests
         {
             using (var app = new App())
             {
-                fCom dialog = ComDialog(app, 3, 2, 0, 2, 0);
+                fCom dialog = ComDialog(app, "toolStripMenuItem_ComSettings", 3, 2, 0, 2, 0);
                 Assert.Equal(255, App.Do(() => ((ComboBox)dialog.Controls.Find("CB_PortN", true)[0]).Items.Count));
                 app.Click(App.Do(() => dialog.Controls.Find("B_Ok", true)[0]));
                 App.Until(() => !App.Do(() => dialog.Visible));
@@ -38,7 +38,7 @@ namespace ModemTools.Tests
                 Assert.Equal(3, fMain.Settings.ComSettings.m_COMNumber);
                 Assert.Equal(2, fMain.Settings.ComSettings.m_Parity);
 
-                dialog = ComDialog(app, 4, 6, 0, 0, 0);
+                dialog = ComDialog(app, "toolStripMenuItem_ComSettings", 4, 6, 0, 0, 0);
                 app.Click(App.Do(() => dialog.Controls.Find("B_Ok", true)[0]));
                 Assert.StartsWith("Устройство не поддерживает данный формат байта", app.Box());
                 Assert.True(App.Do(() => dialog.Visible));
@@ -76,7 +76,7 @@ namespace ModemTools.Tests
         {
             using (var app = new App())
             {
-                fCom dialog = ComDialog(app, 5, 3, 1, 0, 1);
+                fCom dialog = ComDialog(app, "tStripB_ComSettings", 5, 3, 1, 0, 1);
                 app.Click(App.Do(() => dialog.Controls.Find("B_Ok", true)[0]));
                 app.Click("toolStripMenuItem3");
                 App.Until(() => App.Do(() => app.Main.IsDisposed));
