@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -101,24 +102,27 @@ namespace ModemTools.Tests
         public void Type(string name, string text) { Do(() => { Find<Control>(name).Text = text; }); }
 
         /// <summary>Clicks as a user does: the click may open a modal box, so the test goes on at once.</summary>
+        static void Later(Action click)
+        {
+            ui.BeginInvoke(click);
+            Do(() => { });
+        }
+
         public void Click(Control c)
         {
-            ui.BeginInvoke((Action)(() => { if (c is Button) ((Button)c).PerformClick(); else c.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty }); }));
-            Do(() => { });
+            if (c is Button)
+                Later(((Button)c).PerformClick);
+            else
+                Later(() => c.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty }));
         }
 
         /// <summary>Clicks the control, or the tool strip item, of that name.</summary>
         public void Click(string name)
         {
-            Control c = Do(() => Main.Controls.Find(name, true).FirstOrDefault());
-            if (c != null)
+            if (Do(() => Main.Controls.Find(name, true).Length) > 0)
                 Click(Find<Control>(name));
             else
-            {
-                ToolStripItem item = Tool(name);
-                ui.BeginInvoke((Action)(() => item.PerformClick()));
-                Do(() => { });
-            }
+                Later(Tool(name).PerformClick);
         }
 
         /// <summary>The item of a tool strip or menu of the main window, by its name.</summary>
@@ -157,7 +161,7 @@ namespace ModemTools.Tests
             Until(() => (box = Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null);
             return Do(() =>
             {
-                string text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 box.Close();
                 return text;
             });
