@@ -60,8 +60,8 @@ namespace ModemTools.Tests
                 app.Page("Сеть");
                 Assert.False(takes("TB_TestAddr", 'g'));
                 Assert.True(takes("TB_TestAddr", 'b'));
-                app.Type("TB_TestAddr", "00ab");
-                Assert.Equal("00AB", app.Text("TB_TestAddr"));
+                App.Do(() => { foreach (char key in "00000000a203") app.Find<TextBox>("TB_TestAddr").SelectedText = key.ToString(); });
+                Assert.Equal("00000000A203", app.Text("TB_TestAddr"));
                 app.Type("TB_Test", "0");
                 Assert.Equal("1", app.Text("TB_Test"));
                 app.Type("TB_Test", "999");

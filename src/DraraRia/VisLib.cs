@@ -63,7 +63,9 @@ namespace DraraRia
             for (UInt16 i = 0; i < ((TextBox)sender).Text.Length; i++)
                 if ((strbufconvert[i] >= 'a') & (strbufconvert[i] <= 'f'))
                     strbufconvert[i] -= (char)32; //сохраняем в верхний регистр
+            int caret = ((TextBox)sender).SelectionStart;
             ((TextBox)sender).Text = new string(strbufconvert);
+            ((TextBox)sender).SelectionStart = caret;
         }
 
         /// <summary>
