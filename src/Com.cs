@@ -131,6 +131,9 @@ namespace ModemTools
             }
             
             //flow control
+            // Handshaking is cleared first, because SerialPort refuses any change to RtsEnable
+            // while RequestToSend handshaking is selected from an earlier call.
+            sp.Handshake = Handshake.None;
             switch (set.m_FlowControl)
             {
                 case 0:

@@ -374,7 +374,7 @@ namespace ModemTools
                         return parBuf;
                 }
             }
-            while (Cur_tcount + TimerTimeOut > Environment.TickCount);
+            while ((Int32)(Environment.TickCount - Cur_tcount) < TimerTimeOut);
 
             return DeviceAns.DEFAULT;
         }
@@ -781,8 +781,9 @@ namespace ModemTools
                 argParsN++;
             }
 
-            // At least ModuleParsN separators are needed so that the address field has been read.
-            if (argParsN < ModuleParsN)
+            // More than ModuleParsN separators are needed, since the address field is read only at
+            // the separator after it.
+            if (argParsN <= ModuleParsN)
                 Main.ThrowErr("Некорректный ответ устройства"); 
 
             ucModule.FillModuleData();
@@ -880,6 +881,8 @@ namespace ModemTools
                             // A complete group is converted only at a space or at the final char.
                             if (i != dataLen - 1)//Проверка последнего елемента
                                 break;
+                            if (CurStr.Length < 2) //Меньше двух символов в последней группе
+                                return false;
                         }
 
                         goto case 1; 
@@ -1018,8 +1021,9 @@ namespace ModemTools
         /// </summary>
         public static void CheckThreads()
         {
-            if (ThreadModemCmd != null)
-                ThreadModemCmd.Abort();
+            Thread thread = ThreadModemCmd;
+            if (thread != null)
+                thread.Abort();
         }
     }
 }

@@ -68,10 +68,11 @@ namespace ModemTools
             if (ex.Source == "_ASSERT_")
             {
                 fMain.EnableVisual(fMain.EXECUTION_RES.ERROR, "_ASSERT_");
+                return;
             }
             
-            // Every exception that is not a stop reaches this call, including library ones such as
-            // a serial TimeoutException, and is reported with its message.
+            // Every exception that is not a stop or an assert reaches this call, including library
+            // ones such as a serial TimeoutException, and is reported with its message.
             fMain.EnableVisual(fMain.EXECUTION_RES.ERROR, ex.Message);
             return;
         } // ApplExceptionProc

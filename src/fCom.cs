@@ -88,6 +88,7 @@ namespace ModemTools
                 {
                     RegistryComs[I] = (string)Key.GetValue(Buff[I]);
                 }
+                Key.Close();
 
                 Sorting SortCom = new Sorting();
                 SortCom.VialStrArray(RegistryComs);

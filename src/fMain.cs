@@ -242,6 +242,7 @@ namespace ModemTools
             fVersion VersionWindow = new fVersion();
             VersionWindow.ShowInTaskbar = false;
             VersionWindow.ShowDialog();
+            VersionWindow.Dispose();
         }
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
@@ -284,6 +285,7 @@ namespace ModemTools
             {
                 VisLib.ShowErr(rfMain.ExecutionLastMessage);
                 this.Close(); // Закроем программу
+                return;
             }
 
             ExecuteVisual(true, ExecutionLastRes);

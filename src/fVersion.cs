@@ -76,6 +76,7 @@ namespace ModemTools
                 Proc.StartInfo.FileName = Url;
                 Proc.StartInfo.UseShellExecute = true;
                 Proc.Start();
+                Proc.Dispose();
             }
             catch
             {
