@@ -209,7 +209,7 @@ namespace ModemTools
                 if (ansLen == 0)
                     continue;
                 if (ansLen > MaxAnsLen)
-                    Main.ThrowErr("Некорректный ответ устройства");
+                    Main.ThrowErr(Main.ErModemWrongAns);
 
                 // TST and CMD answers come in two stages: first the modem's own reply, then the
                 // end device's answer line, which may take up to TstAnsTimeout ms.
@@ -328,7 +328,7 @@ namespace ModemTools
                                             break;
                                         }
                                         if (parBuf < ReadNodesElementSize) //Меньница минимального ответа
-                                            Main.ThrowErr("Некорректный ответ устройства");
+                                            Main.ThrowErr(Main.ErModemWrongAns);
 
                                         if (Substring(ansData, parBuf, ReadNodesEnd) != -1) //Конец ответа
                                         {
@@ -345,7 +345,7 @@ namespace ModemTools
                                         }
 
                                         if (ReadNodesN == MaxNodesRequest) //Превышено число узлов в запросе
-                                            Main.ThrowErr("Некорректный ответ устройства");
+                                            Main.ThrowErr(Main.ErModemWrongAns);
 
                                         // The 12-char node id starts after the 2-char prefix at
                                         // the start of each node line.
@@ -357,7 +357,7 @@ namespace ModemTools
                                         ReadNodesN++;
                                     }
                                     if (ReadNodesN > MaxNodesRequest)
-                                        Main.ThrowErr("Некорректный ответ устройства");
+                                        Main.ThrowErr(Main.ErModemWrongAns);
                                     break;
                                 }
                         }
@@ -426,7 +426,7 @@ namespace ModemTools
             if (ans != DeviceAns.DEFAULT)
                 return ans;
 
-            Main.ThrowErr("Устройство не отвечает. Истёк тайм-аут ожидания ответа устройства");
+            Main.ThrowErr(Main.ErModemNotResp);
             return DeviceAns.DEFAULT;
         }
         
@@ -459,11 +459,11 @@ namespace ModemTools
         private static void ErrAnalizing(DeviceAns ans, ref Char[] ansData, ref Int32 ansLen)
         {
             if (ans != DeviceAns.ERR)
-                Main.ThrowErr("Некорректный ответ устройства");
+                Main.ThrowErr(Main.ErModemWrongAns);
 
             // The error code must be one digit.
             if (ansLen != 1)
-                Main.ThrowErr("Устройство вернуло неизвестное или некорретное описание ошибки");
+                Main.ThrowErr(Main.ErModemUnknownErr);
             try
             {
                 String sBuf = new String(ansData, 0, ansLen);
@@ -472,16 +472,16 @@ namespace ModemTools
                 switch (bErr)
                 {
                     case (Byte)ModemErr.UNKNOWN_CMD:
-                        Main.ThrowErr("В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rНеизвестная или некорректная команда");
+                        Main.ThrowErr(Main.ErUnknownCmd);
                         break;
                     case (Byte)ModemErr.NETWORK_BUSY:
-                        Main.ThrowErr("В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rСеть занята");
+                        Main.ThrowErr(Main.ErNetworkBusy);
                         break;
                     case (Byte)ModemErr.ID_NOT_EXIST:
-                        Main.ThrowErr("В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rМодуль с указанным ID не обнаружен устройством");
+                        Main.ThrowErr(Main.ErIdNotExist);
                         break;
                     default:
-                        Main.ThrowErr("Устройство вернуло неизвестное или некорретное описание ошибки");
+                        Main.ThrowErr(Main.ErModemUnknownErr);
                         break;
                 }
             }
@@ -489,10 +489,10 @@ namespace ModemTools
             {
                 // Exceptions raised on purpose by Main.ThrowErr are rethrown as they are, so the
                 // specific message is kept and not replaced by the generic one.
-                if (BufExc.Source == "_APPLICATION CONTROL EXCEPTION_") //прерывание без изменения ситуации
+                if (BufExc.Source == Main.ErException) //прерывание без изменения ситуации
                     throw BufExc;
 
-                Main.ThrowErr("Устройство вернуло неизвестное или некорретное описание ошибки");
+                Main.ThrowErr(Main.ErModemUnknownErr);
             }
         }
         private static void SendAtParCommand(String cmd, DeviceAns corrAns, String cmdPar, ref Char[] ansData, ref Int32 ansLen)
@@ -565,7 +565,7 @@ namespace ModemTools
                 SendAtCommand(CmdRdStatus, DeviceAns.OK_PAR, ref ansData, ref ansLen);
                 Byte ansInd = FindModemAns(ansData, ModemNetStatusAns, (Byte)ModemNetStatus.N);
                 if (ansInd == (Byte)ModemNetStatus.N)
-                    Main.ThrowErr("Некорректный ответ устройства");
+                    Main.ThrowErr(Main.ErModemWrongAns);
 
                 ops.Operations[(Byte)ModemOpsIndex.NET_STATUS].Val = ansInd;
             }
@@ -615,7 +615,7 @@ namespace ModemTools
             SendAtCommand(CmdRdNode, DeviceAns.TOTAL_NODES, ref ansData, ref ansLen);
 
             if (ArrayChekOnlyNum(ansData, ansLen) == false)
-                Main.ThrowErr("Некорректный ответ устройства");
+                Main.ThrowErr(Main.ErModemWrongAns);
 
             String strBuf = new string(ansData, 0, ansLen);
             uint maxNodes = Convert.ToUInt32(strBuf);
@@ -645,7 +645,7 @@ namespace ModemTools
                 }
                 else if (ans != DeviceAns.DONE_PART)
                 {
-                    Main.ThrowErr("Некорректный ответ устройства");
+                    Main.ThrowErr(Main.ErModemWrongAns);
                 }
             }   
         }
@@ -672,17 +672,17 @@ namespace ModemTools
             SendCommAndCheckErr(BuffCmd, ref ans, ref ansData, ref ansLen);
 
             if (ans == DeviceAns.NO_ANS)
-                Main.ThrowErr("Нет ответа от конечного устройства");
+                Main.ThrowErr(Main.ErFarModuleNotAns);
 
             if (ans != DeviceAns.DONE_ALL)
-                Main.ThrowErr("Некорректный ответ устройства");
+                Main.ThrowErr(Main.ErModemWrongAns);
 
             Byte[] outputData = new Byte[MaxAnsLen];
             Int32 outputDataLen = 0;
             if (ModemDataParcer(ansData, ansLen, ref outputData, ref outputDataLen) == false)
-                Main.ThrowErr("Поступили некорректные данные при тестировании связи с узлом");
+                Main.ThrowErr(Main.ErTest);
             if(TestDataCheck(outputData, outputDataLen, Convert.ToByte( ops.Operations[(Byte)ModemOpsIndex.TEST].StrVal1) )==false)
-                Main.ThrowErr("Поступили некорректные данные при тестировании связи с узлом");
+                Main.ThrowErr(Main.ErTest);
         }
 
         private static void ExecuteReadWriteOp(ref ModemOperations ops, ModemOpsIndex opsIndex, String readCommand, String writeCommand, ref Char[] ansData, ref Int32 ansLen)
@@ -694,7 +694,7 @@ namespace ModemTools
             {
                 SendAtCommand(readCommand, DeviceAns.OK_PAR, ref ansData, ref ansLen);
                 if (ArrayChekOnlyNum(ansData, ansLen) == false)
-                    Main.ThrowErr("Некорректный ответ устройства");
+                    Main.ThrowErr(Main.ErModemWrongAns);
                 ops.Operations[(Byte)opsIndex].StrVal = new String(ansData, 0, ansLen); //Возвращаем string
             }
             else if (ops.Operations[(Byte)opsIndex].OperType == OPER_TYPE.WRITE)
@@ -730,7 +730,7 @@ namespace ModemTools
                 }
                 else
                 {
-                    Main.ThrowErr("Неизвестная операция для модуля");
+                    Main.ThrowErr(Main.ErUnknownModuleOperation);
                 }
 
                 PortModem.ClosePort();
@@ -752,7 +752,7 @@ namespace ModemTools
             SendAtCommand(CmdReadSettings, DeviceAns.MODULE_PARA, ref ansData, ref ansLen);
 
             if (ansLen == 0)
-                Main.ThrowErr("Некорректный ответ устройства"); 
+                Main.ThrowErr(Main.ErModemWrongAns); 
 
             // Byte counters hold, since the answer is at most MaxAnsLen chars and a field index
             // stays well within a byte for normal answers.
@@ -784,7 +784,7 @@ namespace ModemTools
             // More than ModuleParsN separators are needed, since the address field is read only at
             // the separator after it.
             if (argParsN <= ModuleParsN)
-                Main.ThrowErr("Некорректный ответ устройства"); 
+                Main.ThrowErr(Main.ErModemWrongAns); 
 
             ucModule.FillModuleData();
         }

@@ -13,20 +13,16 @@ namespace ModemTools
         public const String ErException = "_APPLICATION CONTROL EXCEPTION_";
         public const String StopException = "_APPLICATION STOP EXCEPTION_";
         public const String ExecOper = "Для выполнения операции ";
-        public const String ErNoPar = "Для выполнения операции необходимо указать значение параметра";
-        public const String ErNoChekedPars = "Для выполнения операции необходимо выбрать хотя бы один параметр";
+        public const String ErNoPar = ExecOper + "необходимо указать значение параметра";
+        public const String ErNoChekedPars = ExecOper + "необходимо выбрать хотя бы один параметр";
         public const String ErModemNotResp = "Устройство не отвечает. Истёк тайм-аут ожидания ответа устройства";
         public const String ErModemWrongAns = @"Некорректный ответ устройства";
         public const String ErModemUnknownErr = @"Устройство вернуло неизвестное или некорретное описание ошибки";
         public const String ErFarModuleNotAns = "Нет ответа от конечного устройства";
         public const String ErModem = "В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\r";
-        /// <summary>
-        /// These three messages are ErModem's text followed by a fixed description; \r is the line
-        /// break used in these messages.
-        /// </summary>
-        public const String ErUnknownCmd = "В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rНеизвестная или некорректная команда";
-        public const String ErNetworkBusy = "В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rСеть занята";
-        public const String ErIdNotExist = "В процессе обмена с устройством возникла ошибка.\rОписание ошибки, которое вренуло устройство:\r\rМодуль с указанным ID не обнаружен устройством";
+        public const String ErUnknownCmd = ErModem + "Неизвестная или некорректная команда";
+        public const String ErNetworkBusy = ErModem + "Сеть занята";
+        public const String ErIdNotExist = ErModem + "Модуль с указанным ID не обнаружен устройством";
         public const String ErTest = "Поступили некорректные данные при тестировании связи с узлом";
         public const String ErUnknownModuleOperation = "Неизвестная операция для модуля";
         #endregion
@@ -65,9 +61,9 @@ namespace ModemTools
                 fMain.EnableVisual(fMain.EXECUTION_RES.STOP, MainEndStr);
                 return;
             }
-            if (ex.Source == "_ASSERT_")
+            if (ex.Source == DraraRia.VisLib.C_Assert)
             {
-                fMain.EnableVisual(fMain.EXECUTION_RES.ERROR, "_ASSERT_");
+                fMain.EnableVisual(fMain.EXECUTION_RES.ERROR, DraraRia.VisLib.C_Assert);
                 return;
             }
             

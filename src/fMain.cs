@@ -51,9 +51,9 @@ namespace ModemTools
             DEVICES_TYPES_N
         };
 
-        public static string[] DeviceType = { "Модем СЕ831C1.03", "Модуль WMRNET" };
+        public static string[] DeviceType = { CstrDeviceModem, CstrDeviceModule };
 
-        public static string[] TrMainlist = { "Модем СЕ831C1.03", "Настройки", "Сеть"};
+        public static string[] TrMainlist = { CstrDeviceModem, "Настройки", "Сеть"};
 
         
 
@@ -280,8 +280,8 @@ namespace ModemTools
         public void EnableVisualMethod()
         {
 
-            // The message "_ASSERT_" is shown as an error and the form is closed.
-            if (rfMain.ExecutionLastMessage == "_ASSERT_")
+            // The assert marker is shown as an error and the form is closed.
+            if (rfMain.ExecutionLastMessage == VisLib.C_Assert)
             {
                 VisLib.ShowErr(rfMain.ExecutionLastMessage);
                 this.Close(); // Закроем программу

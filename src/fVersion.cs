@@ -105,36 +105,36 @@ namespace ModemTools
             DateTime Date = Day.AddDays(Ver.Build).AddSeconds(Ver.Revision * 2);
 
             
-            this.Text = "О программе";
-            this.L_ProgName.Text = "ModemTools";
+            this.Text = fMain.C_Ver;
+            this.L_ProgName.Text = fMain.C_APP_NAME;
 
             // Shows only Major.Minor with a fixed "a" suffix; Build and Revision go into the build
             // date instead.
-            this.L_Ver.Text = ModemTools.fVersion.C_Ver +
-                              Ver.Major.ToString() + "." +
-                              Ver.Minor.ToString() + "a";
+            this.L_Ver.Text = C_Ver +
+                              Ver.Major.ToString() + fMain.C_VER_DEVIDER +
+                              Ver.Minor.ToString() + fMain.C_VER_LETTER;
             // The date is formatted with the current culture.
-            this.L_Build.Text = ModemTools.fVersion.C_Build + Date.ToString();
+            this.L_Build.Text = C_Build + Date.ToString();
 
-            this.L_CompanyName.Text = ModemTools.fVersion.C_CompanyName;
+            this.L_CompanyName.Text = C_CompanyName;
             // This must follow the Text assignment. The label auto-sizes, so its width is only
             // right once the multi-line text is set.
             this.L_CompanyName.Left = (P_Version.Width - this.L_CompanyName.Width) / 2;
 
-            this.L_Site.Text = ModemTools.fVersion.C_Site;
-            this.L_SiteName.Text = ModemTools.fVersion.C_SiteName;
+            this.L_Site.Text = C_Site;
+            this.L_SiteName.Text = C_SiteName;
             // Places the link 1 pixel after the caption. It reads L_Site.Width, so L_Site.Text has
             // to be set first.
             this.L_SiteName.Left = L_Site.Left + L_Site.Width + 1;
 
-            this.L_Purpose.Text = ModemTools.fVersion.C_Purpose;
-            this.L_PurposeText.Text = ModemTools.fVersion.C_PurposeText;
-            this.L_OwnerData.Text = ModemTools.fVersion.C_OwnerData;
+            this.L_Purpose.Text = C_Purpose;
+            this.L_PurposeText.Text = C_PurposeText;
+            this.L_OwnerData.Text = C_OwnerData;
         }
 
         private void L_SiteName_Click(object sender, EventArgs e)
         {
-            ExecUrl(ModemTools.fVersion.C_SiteName);
+            ExecUrl(C_SiteName);
         }
 
         #endregion

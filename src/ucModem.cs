@@ -203,7 +203,7 @@ namespace ModemTools
 			// keeps SelectedIndex from being -1, which Convert.ToByte would reject.
 			if ( cb.Text=="" )
 			{
-				VisLib.ShowWar( "Для выполнения операции необходимо указать значение параметра" );
+				VisLib.ShowWar( Main.ErNoPar );
 				cb.Focus();
 				//
 				return false;//прерать выполнение
@@ -235,7 +235,7 @@ namespace ModemTools
 			// calls raised a flag.
 			if ( !ChB_DataRate.Checked && !ChB_SerialRate.Checked && !ChB_IOdelay.Checked ) 
 			{ 
-				VisLib.ShowWar( "Для выполнения операции необходимо выбрать хотя бы один параметр" );
+				VisLib.ShowWar( Main.ErNoChekedPars );
 				return;
 			}
 			//
@@ -313,7 +313,7 @@ namespace ModemTools
 			//
 			if ( !ChB_Freq.Checked && !ChB_NetId.Checked )
 			{ 
-				VisLib.ShowWar( "Для выполнения операции необходимо выбрать хотя бы один параметр" );
+				VisLib.ShowWar( Main.ErNoChekedPars );
 				return;
 			}
 			//выполнение команд
@@ -329,7 +329,7 @@ namespace ModemTools
 			
 			if ( tb.Text == "" )
 			{ 
-				VisLib.ShowWar( "Для выполнения операции необходимо указать значение параметра" );
+				VisLib.ShowWar( Main.ErNoPar );
 				tb.Focus();
 				//
 				return false;//прерать выполнение
@@ -356,7 +356,7 @@ namespace ModemTools
 				return;
 			if ( !ChB_Freq.Checked && !ChB_NetId.Checked )
 			{ 
-				VisLib.ShowWar( "Для выполнения операции необходимо выбрать хотя бы один параметр" );
+				VisLib.ShowWar( Main.ErNoChekedPars );
 				return;
 			}
 			//выполнение команд

@@ -538,7 +538,7 @@ namespace ModemTools {
 
 		private void B_ReadNodes_Click(object sender, System.EventArgs e) {
 			if(TB_NodesInPack.Text == ""){
-				VisLib.ShowErr("Для выполнения операции необходимо указать значение параметра");
+				VisLib.ShowErr(Main.ErNoPar);
 				TB_NodesInPack.Focus();
 				return;
 			}
@@ -547,7 +547,7 @@ namespace ModemTools {
 				Convert.ToByte(TB_NodesInPack.Text);
 			}
 			catch{
-				VisLib.ShowErr("Для выполнения операции необходимо указать значение параметра");
+				VisLib.ShowErr(Main.ErNoPar);
 				TB_NodesInPack.Focus();
 				return;
 			}
@@ -565,12 +565,12 @@ namespace ModemTools {
 		}
 		private void B_Test_Click(object sender, System.EventArgs e) {
 			if(TB_Test.Text == ""){
-				VisLib.ShowErr("Для выполнения операции необходимо указать значение параметра");
+				VisLib.ShowErr(Main.ErNoPar);
 				TB_Test.Focus();
 				return;
 			}
 			if(TB_TestAddr.Text == ""){
-				VisLib.ShowErr("Для выполнения операции необходимо указать значение параметра");
+				VisLib.ShowErr(Main.ErNoPar);
 				TB_TestAddr.Focus();
 				return;
 			}
