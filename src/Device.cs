@@ -349,7 +349,7 @@ namespace ModemTools
 
                                         // The 12-char node id starts after the 2-char prefix at
                                         // the start of each node line.
-                                        NetId = new String(ansData, 2, 12);
+                                        NetId = new String(ansData, 2, AddrMaxSymbols);
                                         if (NetId != LastReadNodeId) //Исключаем повторение последнего узла предыдущего ответа
                                             ucModemNet.SetNewNodeData(ansData);
                                         // 16 is one node line: 14 chars of data plus "\r\n".

@@ -95,7 +95,7 @@ namespace ModemTools
 			//***********************
 			GrB_NetStatus.Text = CstNetStatus;
 			B_ReadNetStatus.Text = CstrRead;
-			for ( byte i = 0; i < 2; i++ )
+			for ( byte i = 0; i < (byte)Device.ModemNetStatus.N; i++ )
 				CB_NetStatus.Items.Add( NetStatus[i] );
 			//***********************
 			//Параметры для записи
@@ -106,10 +106,8 @@ namespace ModemTools
 			//Скорость передачи данных
 			//***********************
 			L_DataRate.Text = CstrDataRate;
-			// Loop bounds are fixed rather than taken from the arrays. Device.DataRates must hold
-			// at least 7 entries and SerialRates at least 5, or Load throws. Each item's index is
-			// the byte sent.
-			for ( byte i = 0; i < 7; i++ )
+			// Each item's index is the byte sent.
+			for ( byte i = 0; i < Device.DataRatesN; i++ )
 				CB_DataRate.Items.Add( Device.DataRates[i] );
 			// The items must be added before Text is set. On a DropDownList, Text can only select
 			// an existing item.
@@ -118,7 +116,7 @@ namespace ModemTools
 			//Последовательный интерфейс
 			//***********************
 			L_SerialRate.Text = CstrSerialRate;
-			for ( byte i = 0; i < 5; i++ )
+			for ( byte i = 0; i < Device.SerialRatesN; i++ )
 				CB_SerialRate.Items.Add( Device.SerialRates[i] );
 			// The default serial speed is the fifth entry, index 4, not the first.
 			CB_SerialRate.Text = Device.SerialRates[4];
@@ -126,7 +124,7 @@ namespace ModemTools
 			//Задержка ввода-вывода
 			//***********************
 			L_IOdelay.Text = CstrIOdelay;
-			for ( byte i = 0; i < 8; i++ )
+			for ( byte i = 0; i < Device.IOdelaysN; i++ )
 				CB_IOdelay.Items.Add( IOdelays[i] );
 			CB_IOdelay.Text = IOdelays[0];
 			//

@@ -435,7 +435,7 @@ namespace ModemTools {
 			B_ReadNetStatus.Text = CstrReadNetStatus;
 			// The items are added in NetStatus order, so the combo index equals the status value
 			// read back in SetModemVisual.
-			for(byte i=0; i < 2; i++){
+			for(byte i=0; i < (byte)Device.ModemNetStatus.N; i++){
 				CB_NetStatus.Items.Add(NetStatus[i]);
 			}
 			GrB_Nodes.Text = CstrNodes;
@@ -452,9 +452,9 @@ namespace ModemTools {
 			GrB_Test.Text = CstrTestNode;
 			L_TestBytesN.Text = CstrTestBytesN;
 			B_Test.Text = CstrTest;
-			TB_Test.MaxLength = 3;
+			TB_Test.MaxLength = Device.PackLenSymbolsMax;
 			TB_Test.Text = "100";
-			TB_TestAddr.MaxLength = 12;
+			TB_TestAddr.MaxLength = Device.AddrMaxSymbols;
 			L_TestAddr.Text = CstrTestAddr;
 			L_NodesN.Text = CstEnd;
 			L_NodesInPack.Text = CstrNodesInPack;
@@ -462,21 +462,17 @@ namespace ModemTools {
 			L_ErrNodesN.Text = CstEnd;
 		}
 
-		/// <summary>
-		/// Each operation index mirrors a handler below: 0 start, 1 stop, 2 delete, 3 read nodes, 4
-		/// status, 10 link test.
-		/// </summary>
 		public void SetModemVisual(){
-			if(fMain.ModemOps.Operations[4].ExecuteFl){
+			if(fMain.ModemOps.Operations[(int)ModemOpsIndex.NET_STATUS].ExecuteFl){
 				// Val must be 0 or 1, or the lookup throws IndexOutOfRangeException.
-				CB_NetStatus.Text = NetStatus[fMain.ModemOps.Operations[4].Val];
+				CB_NetStatus.Text = NetStatus[fMain.ModemOps.Operations[(int)ModemOpsIndex.NET_STATUS].Val];
 			}
-			if(fMain.ModemOps.Operations[2].ExecuteFl){
+			if(fMain.ModemOps.Operations[(int)ModemOpsIndex.DEL_NET].ExecuteFl){
 				LV_Nodes.Items.Clear();
 				L_NodesN.Text = CstEnd;
 				L_ErrNodesN.Text = CstEnd;
 			}
-			if(fMain.ModemOps.Operations[3].ExecuteFl){
+			if(fMain.ModemOps.Operations[(int)ModemOpsIndex.READ_NET].ExecuteFl){
 				uint ErrN = 0;
 				SetNodesN();
 				// The list is not cleared here; B_ReadNodes_Click clears it before the read
@@ -499,7 +495,7 @@ namespace ModemTools {
 				}
 				L_ErrNodesN.Text =  CstrBadNodesN + Convert.ToString(ErrN);
 			}
-			if(fMain.ModemOps.Operations[10].ExecuteFl){
+			if(fMain.ModemOps.Operations[(int)ModemOpsIndex.TEST].ExecuteFl){
 				for(ushort i=0; i< LV_Nodes.Items.Count; i++){
 					// An exact match on the ID column; only the first matching row turns green.
 					if(TB_TestAddr.Text == LV_Nodes.Items[i].SubItems[1].Text){
@@ -514,25 +510,25 @@ namespace ModemTools {
 			// Every command handler resets the operation set and then flags a single index before
 			// running the command.
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[2].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.DEL_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 
 		private void B_StopNet_Click(object sender, System.EventArgs e) {
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[1].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.STOP_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 
 		private void B_StartNet_Click(object sender, System.EventArgs e) {
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[0].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.START_NET].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 
 		private void B_ReadNetStatus_Click(object sender, System.EventArgs e) {
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[4].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.NET_STATUS].ExecuteFl = true;
 			Device.ExecuteModemCmd();
 		}
 
@@ -559,8 +555,8 @@ namespace ModemTools {
 			L_NodesN.Text = CstEnd;
 			L_ErrNodesN.Text = CstEnd;
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[3].ExecuteFl = true;
-			fMain.ModemOps.Operations[3].Val = Convert.ToUInt32(TB_NodesInPack.Text);
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.READ_NET].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.READ_NET].Val = Convert.ToUInt32(TB_NodesInPack.Text);
 			Device.ExecuteModemCmd();
 		}
 		private void B_Test_Click(object sender, System.EventArgs e) {
@@ -575,9 +571,9 @@ namespace ModemTools {
 				return;
 			}
 			fMain.ModemOps.Reset();
-			fMain.ModemOps.Operations[10].ExecuteFl = true;
-			fMain.ModemOps.Operations[10].StrVal = TB_TestAddr.Text;
-			fMain.ModemOps.Operations[10].StrVal1 = TB_Test.Text;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.TEST].ExecuteFl = true;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.TEST].StrVal = TB_TestAddr.Text;
+			fMain.ModemOps.Operations[(int)ModemOpsIndex.TEST].StrVal1 = TB_Test.Text;
 			Device.ExecuteModemCmd();
 		}
 		/// <summary>
@@ -587,13 +583,13 @@ namespace ModemTools {
 		/// </summary>
 		static public void SetNewNodeData(char [] buf){
 			NodeData NetNode;
-			NetNode.RoutingLevel = new string(buf,0,1);
-			NetNode.Id = new string(buf,2,12);
+			NetNode.RoutingLevel = new string(buf,0,Device.RoutingLevelMaxSymbols);
+			NetNode.Id = new string(buf,2,Device.AddrMaxSymbols);
 			NodesList.Add(NetNode);
 		}
 
 		private void TB_Test_TextChanged(object sender, System.EventArgs e) {
-			VisLib.TB_ControlMaxMinVal(sender,180,1);
+			VisLib.TB_ControlMaxMinVal(sender,Device.PackLenMax,1);
 		}
 		private void TB_Test_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
 			VisLib.TB_OnlyNum(sender,e);
@@ -624,7 +620,7 @@ namespace ModemTools {
 			VisLib.TB_OnlyNum(sender,e);
 		}
 		public void SetNodesN(){
-			if(fMain.ModemOps.Operations[3].ExecuteFl){
+			if(fMain.ModemOps.Operations[(int)ModemOpsIndex.READ_NET].ExecuteFl){
 				if(Device.TotalNodesN != -1){
 					L_NodesN.Text = CstrNodesN + Convert.ToString(Device.TotalNodesN);
 					Device.TotalNodesN = -1;

@@ -40,11 +40,9 @@ namespace ModemTools
             L_Freq.Text = CstrFreq;
 
             // A network identifier is at most five characters.
-            TB_NetId.MaxLength = 5;
-            TB_Addr.MaxLength = (int)ucModem.NetIdMaxSymbols;
-            
-            TB_Addr.MaxLength = 12;
-            TB_Freq.MaxLength = (int)ucModem.FreqMaxSymbols;
+            TB_NetId.MaxLength = ucModem.NetIdMaxSymbols;
+            TB_Addr.MaxLength = Device.AddrMaxSymbols;
+            TB_Freq.MaxLength = ucModem.FreqMaxSymbols;
 
             tStripB_ModuleRead.Text = CstrRead;
             tStripB_ModuleWrite.Text = CstrWrite;
@@ -55,7 +53,7 @@ namespace ModemTools
         
         private void TB_NetId_TextChanged(object sender, EventArgs e)
         {
-            DraraRia.VisLib.TB_ControlMaxVal(sender, (uint)ucModem.NetIdMaxVal);
+            DraraRia.VisLib.TB_ControlMaxVal(sender, ucModem.NetIdMaxVal);
         }
 
         private void TB_NetId_KeyPress(object sender, KeyPressEventArgs e)
