@@ -168,8 +168,8 @@ namespace ModemTools
             UInt32 TimerTimeOut = AtCmdTimeout;
 
             Int32 ReadNodesN = 0;
-            Int32 ReadNetId = 0;
-            String NetId = "";
+            Int32 AnsStage = 0;
+            String NodeId = "";
            
             // The buffer is cleared so that later scans over the whole array do not see chars left
             // from the previous answer.
@@ -217,9 +217,9 @@ namespace ModemTools
                 {
                     Boolean WaitAns = false;
 
-                    while (ReadNetId <= 3)
+                    while (AnsStage <= 3)
                     {
-                        switch (ReadNetId)
+                        switch (AnsStage)
                         {
                             case 0:
                                 {
@@ -239,7 +239,6 @@ namespace ModemTools
                                         return parBuf;
                                     }
 
-                                    String NetIdBuf = new String(ansData, 0, 2);
                                     // Drops the first line together with its "\r\n" so the next
                                     // stage starts at the end device's answer.
                                     Memmove(ref ansData, ansEndIndex + 2, ref ansLen); //перезаписываем массив без префикса с argEndIndex
@@ -247,7 +246,7 @@ namespace ModemTools
                                     // From now on the wait is measured against the end device's
                                     // answer timeout and not the AT one.
                                     TimerTimeOut = TstAnsTimeout;
-                                    ReadNetId++;
+                                    AnsStage++;
 
                                     if (ansLen == 0)
                                     {
@@ -286,9 +285,9 @@ namespace ModemTools
                 else if (cmd.IndexOf(CmdRdNode + " ") != -1) //RDNODE
                 {
                     Boolean WaitAns = false;
-                    while (ReadNetId <= 1)
+                    while (AnsStage <= 1)
                     {
-                        switch (ReadNetId)
+                        switch (AnsStage)
                         {
                             case 0:
                                 {
@@ -309,7 +308,7 @@ namespace ModemTools
                                         WaitAns = true;
                                         break;
                                     }
-                                    ReadNetId++;
+                                    AnsStage++;
                                     goto case 1;
                                 }
 
@@ -335,12 +334,12 @@ namespace ModemTools
                                             // A short batch means the list is complete. A batch of
                                             // one that only repeats the last known node also ends
                                             // the read, so the same id is not requested forever.
-                                            if ((ReadNodesN < MaxNodesRequest) || ((ReadNodesN == 1) && (LastReadNodeId == NetId))) //Считано узлов по запросу
+                                            if ((ReadNodesN < MaxNodesRequest) || ((ReadNodesN == 1) && (LastReadNodeId == NodeId))) //Считано узлов по запросу
                                                 return DeviceAns.DONE_ALL;
                                             // The next request starts from the last id read. The
                                             // device repeats that node, which is why it is skipped
                                             // below.
-                                            LastReadNodeId = NetId;
+                                            LastReadNodeId = NodeId;
                                             return DeviceAns.DONE_PART; //Если не считаны все, будет повторный запрос
                                         }
 
@@ -349,8 +348,8 @@ namespace ModemTools
 
                                         // The 12-char node id starts after the 2-char prefix at
                                         // the start of each node line.
-                                        NetId = new String(ansData, 2, AddrMaxSymbols);
-                                        if (NetId != LastReadNodeId) //Исключаем повторение последнего узла предыдущего ответа
+                                        NodeId = new String(ansData, 2, AddrMaxSymbols);
+                                        if (NodeId != LastReadNodeId) //Исключаем повторение последнего узла предыдущего ответа
                                             ucModemNet.SetNewNodeData(ansData);
                                         // 16 is one node line: 14 chars of data plus "\r\n".
                                         Memmove(ref ansData, 16, ref ansLen);

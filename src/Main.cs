@@ -92,7 +92,7 @@ namespace ModemTools
         /// Строки одинаковой длины сортируются по алфавиту
         /// </summary>
         /// <param name="Str">Массив строк</param>
-        public void VialStrArray(String[] Str)
+        public void SortStrArray(String[] Str)
         {
             // In-place selection sort, O(n²): shorter strings come first, and equal lengths are
             // ordered by culture-sensitive CompareTo. Example: {"bb", "a", "ab"} becomes {"a",

@@ -42,7 +42,7 @@ namespace ModemTools
         {
 
             // Declared outside the try so the catch can close the key.
-            RegistryKey version = null;
+            RegistryKey Key = null;
 
             // Per-value fallbacks: a missing value takes its default while the others keep what
             // was stored.
@@ -51,8 +51,8 @@ namespace ModemTools
 
             try
             {
-                version = Registry.CurrentUser.OpenSubKey(RegPath);
-                if (version == null)
+                Key = Registry.CurrentUser.OpenSubKey(RegPath);
+                if (Key == null)
                 {
                     // A false return means defaults were applied, so callers can still use Set.
                     SetDefSettings(ref Set);
@@ -61,14 +61,14 @@ namespace ModemTools
 
                 // Convert throws on text or on values out of range (a stored byte size of 300,
                 // say), which lands in the catch and resets every setting to defaults.
-                Set.ComSettings.m_BaudRate = Convert.ToUInt32(version.GetValue(PortModemBaudRate, ComSetDef.m_BaudRate));
-                Set.ComSettings.m_ByteSize = Convert.ToByte(version.GetValue(PortModemByteSize, ComSetDef.m_ByteSize));
-                Set.ComSettings.m_COMNumber = Convert.ToUInt16(version.GetValue(PortModemCOMNumber, ComSetDef.m_COMNumber));
-                Set.ComSettings.m_FlowControl = Convert.ToByte(version.GetValue(PortModemFlowControl, ComSetDef.m_FlowControl));
-                Set.ComSettings.m_Parity = Convert.ToByte(version.GetValue(PortModemParity, ComSetDef.m_Parity));
-                Set.ComSettings.m_StopBits = Convert.ToByte(version.GetValue(PortModemStopBits, ComSetDef.m_StopBits));
+                Set.ComSettings.m_BaudRate = Convert.ToUInt32(Key.GetValue(PortModemBaudRate, ComSetDef.m_BaudRate));
+                Set.ComSettings.m_ByteSize = Convert.ToByte(Key.GetValue(PortModemByteSize, ComSetDef.m_ByteSize));
+                Set.ComSettings.m_COMNumber = Convert.ToUInt16(Key.GetValue(PortModemCOMNumber, ComSetDef.m_COMNumber));
+                Set.ComSettings.m_FlowControl = Convert.ToByte(Key.GetValue(PortModemFlowControl, ComSetDef.m_FlowControl));
+                Set.ComSettings.m_Parity = Convert.ToByte(Key.GetValue(PortModemParity, ComSetDef.m_Parity));
+                Set.ComSettings.m_StopBits = Convert.ToByte(Key.GetValue(PortModemStopBits, ComSetDef.m_StopBits));
 
-                version.Close();
+                Key.Close();
 
                 // A set that fails the port check is replaced as a whole, not field by field.
                 if (!CheckSettings(ref Set))
@@ -82,8 +82,8 @@ namespace ModemTools
             {
                 try
                 {
-                    if (version != null)
-                        version.Close();
+                    if (Key != null)
+                        Key.Close();
                 }
                 catch { }
                 SetDefSettings(ref Set);
@@ -93,22 +93,22 @@ namespace ModemTools
         // Сохранение настроек в реестр
         public static bool SaveSettingsToRegistry(All_Settings set)
         {
-            RegistryKey version = null;
+            RegistryKey Key = null;
             try
             {
-                version = Registry.CurrentUser.CreateSubKey(RegPath);
-                if (version == null) return false;
+                Key = Registry.CurrentUser.CreateSubKey(RegPath);
+                if (Key == null) return false;
 
-                version.SetValue(PortModemBaudRate, set.ComSettings.m_BaudRate);
-                version.SetValue(PortModemByteSize, set.ComSettings.m_ByteSize);
-                version.SetValue(PortModemCOMNumber, set.ComSettings.m_COMNumber);
-                version.SetValue(PortModemFlowControl, set.ComSettings.m_FlowControl);
-                version.SetValue(PortModemParity, set.ComSettings.m_Parity);
-                version.SetValue(PortModemStopBits, set.ComSettings.m_StopBits);
+                Key.SetValue(PortModemBaudRate, set.ComSettings.m_BaudRate);
+                Key.SetValue(PortModemByteSize, set.ComSettings.m_ByteSize);
+                Key.SetValue(PortModemCOMNumber, set.ComSettings.m_COMNumber);
+                Key.SetValue(PortModemFlowControl, set.ComSettings.m_FlowControl);
+                Key.SetValue(PortModemParity, set.ComSettings.m_Parity);
+                Key.SetValue(PortModemStopBits, set.ComSettings.m_StopBits);
 
-                version.Close();
+                Key.Close();
                 // Cleared so the catch never closes the key a second time.
-                version = null;
+                Key = null;
 
                 return true;
             }
@@ -117,8 +117,8 @@ namespace ModemTools
                 // Errors from closing are swallowed so the method still returns false.
                 try
                 {
-                    if (version != null)
-                        version.Close();
+                    if (Key != null)
+                        Key.Close();
                 }
                 catch { }
                 return false;

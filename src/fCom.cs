@@ -91,7 +91,7 @@ namespace ModemTools
                 Key.Close();
 
                 Sorting SortCom = new Sorting();
-                SortCom.VialStrArray(RegistryComs);
+                SortCom.SortStrArray(RegistryComs);
 
                 for (I = 0; I < Buff.Length; I++)
                 {

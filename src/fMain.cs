@@ -216,10 +216,10 @@ namespace ModemTools
         {
             try
             {
-                System.Diagnostics.Process ControlStrReadingProcess = new System.Diagnostics.Process();
-                ControlStrReadingProcess.StartInfo.FileName = HelpFileName;
-                ControlStrReadingProcess.StartInfo.UseShellExecute = true;
-                ControlStrReadingProcess.Start();
+                System.Diagnostics.Process HelpFileProcess = new System.Diagnostics.Process();
+                HelpFileProcess.StartInfo.FileName = HelpFileName;
+                HelpFileProcess.StartInfo.UseShellExecute = true;
+                HelpFileProcess.Start();
             }
             catch (Exception e)
             {
