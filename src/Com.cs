@@ -94,7 +94,7 @@ namespace ModemTools
             sp.PortName = "COM";
             sp.PortName += set.m_COMNumber.ToString();
             sp.BaudRate = (int)set.m_BaudRate;
-            sp.DataBits = ((int)set.m_ByteSize);
+            sp.DataBits = set.m_ByteSize;
             // DiscardNull stays at its default, false: Mono does not implement its setter.
             sp.DtrEnable = true;
 

@@ -911,12 +911,10 @@ namespace ModemTools
         /// </summary>
         private static Boolean TestDataCheck(Byte[] outputData, Int32 outputDataLen, Int32 requestLen)
         {
-            Int32 BuffLen = outputDataLen;
-
             if (outputDataLen != requestLen)
                 return false; //Не пришли все байты
 
-            for (Int32 i = 0; i < BuffLen; i++)
+            for (Int32 i = 0; i < outputDataLen; i++)
             {
                 if (outputData[i] != i)
                     return false; //Ошибка в поступивших данных
@@ -1008,9 +1006,9 @@ namespace ModemTools
                 }
 
                 if (i < lengthOfhexvalue)
-                    multiple = (UInt32)(multiple * HEX);
+                    multiple = multiple * HEX;
                 
-                hexvalue = (UInt32)((UInt32)(hexvalue) + (UInt32)(integervalues[i] * multiple));
+                hexvalue = hexvalue + (UInt32)(integervalues[i] * multiple);
             }
             return hexvalue;
         }

@@ -28,8 +28,7 @@ namespace DraraRia
             else
             {
 
-                Color curBackColor = new Color();
-                curBackColor = ((TextBox)sender).BackColor;
+                Color curBackColor = ((TextBox)sender).BackColor;
                 ((TextBox)sender).ReadOnly = true;
                 ((TextBox)sender).BackColor = curBackColor;
             }
@@ -43,8 +42,7 @@ namespace DraraRia
             }
             else
             {
-                Color curBackColor = new Color();
-                curBackColor = ((TextBox)sender).BackColor;
+                Color curBackColor = ((TextBox)sender).BackColor;
                 ((TextBox)sender).ReadOnly = true;
                 ((TextBox)sender).BackColor = curBackColor;
             }
@@ -58,8 +56,7 @@ namespace DraraRia
         {
             if (((TextBox)sender).Text == "")
                 return; 
-            char[] strbufconvert = new char[((TextBox)sender).Text.Length];
-            ((TextBox)sender).Text.ToCharArray(0, ((TextBox)sender).Text.Length).CopyTo(strbufconvert, 0);
+            char[] strbufconvert = ((TextBox)sender).Text.ToCharArray();
             for (UInt16 i = 0; i < ((TextBox)sender).Text.Length; i++)
                 if ((strbufconvert[i] >= 'a') & (strbufconvert[i] <= 'f'))
                     strbufconvert[i] -= (char)32; //сохраняем в верхний регистр
